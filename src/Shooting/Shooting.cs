@@ -65,9 +65,8 @@ namespace Shooting
             var b = Instantiate(bullet, player.transform.position, player.transform.rotation);
             b.tag = "PlayerBullet";
             var rb = b.GetComponent<Rigidbody2D>();
-            // Direction is the player's world position with y and z zeroed, so its x value scales
-            // the shot's force.
-            Vector3 direction = player.transform.position;
+            // Direction is the player's right axis; the sign of bulletForce follows its facing.
+            Vector3 direction = player.transform.right;
             direction.y = 0f;
             direction.z = 0f;
             rb.AddForce(direction * bulletForce, ForceMode2D.Impulse);
