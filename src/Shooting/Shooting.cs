@@ -91,10 +91,6 @@ namespace Shooting
         {
             if (other.CompareTag("Player"))
             {
-                Vector3 direction;
-                direction = other.transform.position - transform.position;
-                direction.y = 0f;
-                direction.z = 0f;
                 // Stops the most recent shooting loop; last is null if no enemy trigger started
                 // one.
                 StopCoroutine(last);
